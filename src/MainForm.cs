@@ -24,7 +24,7 @@ namespace Web_Thumb
 		public static bool fileName_BrowserSize = false;
 		public static bool fileName_Size = true;
 		public static bool scrollBars = false;
-		public static string pathFolder = "Images\\";
+		public static string pathFolder = "Images" + Path.DirectorySeparatorChar;
 		public static string version = "Web-Thumb 1.1.0000";
 		
 		string url = "http://www.google.com";
@@ -396,7 +396,7 @@ namespace Web_Thumb
 			{
 				Options op = new Options();
 				op.ShowDialog();
-				if (MainForm.pathFolder != "Images\\") textBox_SB.Text = "Saved folder: " + MainForm.pathFolder.Remove(MainForm.pathFolder.Length-1,1);
+				if (MainForm.pathFolder != "Images" + Path.DirectorySeparatorChar) textBox_SB.Text = "Saved folder: " + MainForm.pathFolder.Remove(MainForm.pathFolder.Length-1,1);
 				else textBox_SB.Text = "Saved folder: folder Images";
 
 				webBrowser1.Size = new Size(MainForm.wbW, MainForm.wbH);
