@@ -152,9 +152,8 @@ namespace Web_Thumb
 				{
 					bmp = new Bitmap(wbW, wbH);
 					webBrowser1.DrawToBitmap(bmp, new Rectangle(0, 0, webBrowser1.Width, webBrowser1.Height));
-					thumb = new Bitmap(thW,thH);
 					Image.GetThumbnailImageAbort ThCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
-					thumb = (Bitmap)bmp.GetThumbnailImage(thW,thH,ThCallback,(IntPtr)0);
+					thumb = (Bitmap)bmp.GetThumbnailImage(thW,thH,ThCallback,IntPtr.Zero);
 				}
 				else { //redraw - dodatni nacin uzimanja slike
 					redraw = false;
@@ -164,7 +163,7 @@ namespace Web_Thumb
 						IHTMLElement bodyElement = htmlDoc.body;
 						if (null != bodyElement)
 						{
-							MainForm.IHTMLElementRender render = (MainForm.IHTMLElementRender)bodyElement;
+							IHTMLElementRender render = (IHTMLElementRender)bodyElement;
 							if (null != render)
 							{
 								bmp = new Bitmap(wbW, wbH);
@@ -173,9 +172,8 @@ namespace Web_Thumb
 								render.DrawToDC(hDC);
 								g.ReleaseHdc(hDC);
 								Marshal.ReleaseComObject(render);
-								thumb = new Bitmap(thW, thH);
 								Image.GetThumbnailImageAbort ThCallback = new Image.GetThumbnailImageAbort(ThumbnailCallback);
-								thumb = (Bitmap)bmp.GetThumbnailImage(thW, thH, ThCallback, (IntPtr)0);
+								thumb = (Bitmap)bmp.GetThumbnailImage(thW, thH, ThCallback, IntPtr.Zero);
 							}
 						}
 					}
@@ -260,8 +258,7 @@ namespace Web_Thumb
 
 		private void SaveThumb(string str)
 		{
-			DateTime dt = new DateTime();
-			dt = DateTime.Now;
+			DateTime dt = DateTime.Now;
 			string ss = "_" + dt.ToString("yyyyMMdd-HHmmss");
 			string sd = "_" + dt.ToString("yyyyMMdd");
 			string s_time = "_" + dt.ToString("HHmmss");
