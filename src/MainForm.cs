@@ -765,7 +765,6 @@ namespace Web_Thumb
 		}
 		#endregion
 		
-		#region New methods
 		#region Extended browser interfaces
 		[ComImport]
 		[Guid("3050f669-98b5-11cf-bb82-00aa00bdce0b")]
@@ -779,7 +778,6 @@ namespace Web_Thumb
 					string bstrPrinterName,
 				[In] IntPtr hDC);
 		}
-		#endregion
 		#endregion
 	}
 }
