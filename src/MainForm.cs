@@ -44,7 +44,7 @@ namespace Web_Thumb
 		private System.Windows.Forms.Button button_Stop;
 		private System.Windows.Forms.Button button_About;
 		private System.Windows.Forms.Button button_OpenFolder;
-		int select = 0;
+		int imageFormatIndex = 0;
 		private System.Windows.Forms.ComboBox comboBox_ImageFormat;
 		
 		private System.Windows.Forms.Button button_Redraw;
@@ -178,8 +178,8 @@ namespace Web_Thumb
 						}
 					}
 				}
-				string tit = webBrowser1.DocumentTitle;
-				this.Text = tit + "  -  Web-Thumb";
+				string title = webBrowser1.DocumentTitle;
+				this.Text = title + "  -  Web-Thumb";
 
 				pictureBox1.Image = thumb;
 
@@ -188,7 +188,7 @@ namespace Web_Thumb
 					stop = false;
 					return;
 				}
-				if (webBrowser1.ReadyState == WebBrowserReadyState.Complete) SaveThumb(tit);
+				if (webBrowser1.ReadyState == WebBrowserReadyState.Complete) SaveThumb(title);
 			}
 			catch {}
 			finally {System.GC.Collect(); }
@@ -253,14 +253,14 @@ namespace Web_Thumb
 
 		void ComboBox_ImageFormatSelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			select = comboBox_ImageFormat.SelectedIndex;
+			imageFormatIndex = comboBox_ImageFormat.SelectedIndex;
 		}
 
 		private void SaveThumb(string str)
 		{
 			DateTime dt = DateTime.Now;
-			string ss = "_" + dt.ToString("yyyyMMdd-HHmmss");
-			string sd = "_" + dt.ToString("yyyyMMdd");
+			string s_dateTime = "_" + dt.ToString("yyyyMMdd-HHmmss");
+			string s_date = "_" + dt.ToString("yyyyMMdd");
 			string s_time = "_" + dt.ToString("HHmmss");
 			string s_wb_size = "_" + webBrowser1.Width.ToString() + "x" + webBrowser1.Height.ToString();
 			string s_th_size = "_" + thumb.Width.ToString() + "x" + thumb.Height.ToString();
@@ -269,8 +269,8 @@ namespace Web_Thumb
 			if (MainForm.fileName_Size == false) s_th_size = "";
 
 			if ((MainForm.fileName_Date == false) && (MainForm.fileName_Time == false)) s_time = "";
-			else if ((MainForm.fileName_Date == true) && (MainForm.fileName_Time == true)) s_time = ss;
-			else if ((MainForm.fileName_Date == true) && (MainForm.fileName_Time == false)) s_time = sd;
+			else if ((MainForm.fileName_Date == true) && (MainForm.fileName_Time == true)) s_time = s_dateTime;
+			else if ((MainForm.fileName_Date == true) && (MainForm.fileName_Time == false)) s_time = s_date;
 
 			if (str.Length > 40) str = str.Remove(40);
 			char[] forbidden_char_file = { '\\', '/', ':', '*', '?', '"', '<', '>', '|' };
@@ -279,38 +279,38 @@ namespace Web_Thumb
 			str = str.Replace("__", "_");
 			str = str.Replace("__", "_");
 			if (str == "") str = "Web-Thumb";
-			string stringf = MainForm.pathFolder + str + s_time + s_wb_size + s_th_size;
+			string filePath = MainForm.pathFolder + str + s_time + s_wb_size + s_th_size;
 
 			try
 			{
-				if (select == 0)
+				if (imageFormatIndex == 0)
 				{
-					stringf += ".jpg";
-					thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Jpeg);
+					filePath += ".jpg";
+					thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
 					textBox_SB.Text = str + s_time + s_wb_size + s_th_size + ".jpg saved";
 				}
-				else if (select == 1)
+				else if (imageFormatIndex == 1)
 				{
-					stringf += ".png";
-					thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Png);
+					filePath += ".png";
+					thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Png);
 					textBox_SB.Text = str + s_time + s_wb_size + s_th_size + ".png saved";
 				}
-				else if (select == 2)
+				else if (imageFormatIndex == 2)
 				{
-					stringf += ".bmp";
-					thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Bmp);
+					filePath += ".bmp";
+					thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
 					textBox_SB.Text = str + s_time + s_wb_size + s_th_size + ".bmp saved";
 				}
-				else if (select == 3)
+				else if (imageFormatIndex == 3)
 				{
-					stringf += ".gif";
-					thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Gif);
+					filePath += ".gif";
+					thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Gif);
 					textBox_SB.Text = str + s_time + s_wb_size + s_th_size + ".gif saved";
 				}
-				else if (select == 4)
+				else if (imageFormatIndex == 4)
 				{
-					stringf += ".tiff";
-					thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Tiff);
+					filePath += ".tiff";
+					thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Tiff);
 					textBox_SB.Text = str + s_time + s_wb_size + s_th_size + ".tiff saved";
 				}
 			}
@@ -318,35 +318,35 @@ namespace Web_Thumb
 			{
 				try
 				{
-					stringf = MainForm.pathFolder + "web_thumb" + s_time + s_wb_size + s_th_size;
-					if (select == 0)
+					filePath = MainForm.pathFolder + "web_thumb" + s_time + s_wb_size + s_th_size;
+					if (imageFormatIndex == 0)
 					{
-						stringf += ".jpg";
-						thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Jpeg);
+						filePath += ".jpg";
+						thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Jpeg);
 						textBox_SB.Text = "web_thumb" + s_time + s_wb_size + s_th_size + ".jpg saved";
 					}
-					else if (select == 1)
+					else if (imageFormatIndex == 1)
 					{
-						stringf += ".png";
-						thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Png);
+						filePath += ".png";
+						thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Png);
 						textBox_SB.Text = "web_thumb" + s_time + s_wb_size + s_th_size + ".png saved";
 					}
-					else if (select == 2)
+					else if (imageFormatIndex == 2)
 					{
-						stringf += ".bmp";
-						thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Bmp);
+						filePath += ".bmp";
+						thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Bmp);
 						textBox_SB.Text = "web_thumb" + s_time + s_wb_size + s_th_size + ".bmp saved";
 					}
-					else if (select == 3)
+					else if (imageFormatIndex == 3)
 					{
-						stringf += ".gif";
-						thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Gif);
+						filePath += ".gif";
+						thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Gif);
 						textBox_SB.Text = "web_thumb" + s_time + s_wb_size + s_th_size + ".gif saved";
 					}
-					else if (select == 4)
+					else if (imageFormatIndex == 4)
 					{
-						stringf += ".tiff";
-						thumb.Save(stringf, System.Drawing.Imaging.ImageFormat.Tiff);
+						filePath += ".tiff";
+						thumb.Save(filePath, System.Drawing.Imaging.ImageFormat.Tiff);
 						textBox_SB.Text = "web_thumb" + s_time + s_wb_size + s_th_size + ".tiff saved";
 					}
 				}
@@ -365,8 +365,8 @@ namespace Web_Thumb
 
 		void Button_About_Click(object sender, EventArgs e)
 		{
-			About abf = new About();
-			abf.ShowDialog();
+			About about = new About();
+			about.ShowDialog();
 		}
 
 		void Button_StopClick(object sender, System.EventArgs e)
@@ -391,8 +391,8 @@ namespace Web_Thumb
 		{
 			try
 			{
-				Options op = new Options();
-				op.ShowDialog();
+				Options options = new Options();
+				options.ShowDialog();
 				if (MainForm.pathFolder != "Images" + Path.DirectorySeparatorChar) textBox_SB.Text = "Saved folder: " + MainForm.pathFolder.Remove(MainForm.pathFolder.Length-1,1);
 				else textBox_SB.Text = "Saved folder: folder Images";
 
